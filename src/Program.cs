@@ -66,10 +66,10 @@ namespace Chrome_Canary_x86_Launcher
                     // Only when the string contains the word profile
                     if (str.Contains("--user-data-dir="))
                     {
-                        // Parse string in the two phrases implicit by the equal sign
-                        string[] strList = str.Split(new char[] { '=' }, 2);
+                        // Parse string in the two phrases around the user-data-dir option
+                        string[] strList = str.Split(new string[] { "--user-data-dir=" }, 2, StringSplitOptions.None);
                         // Build the first phrase as the block of string was (user-data-dir) 
-                        string newstr1 = strList[0] + "=\"" + thisDir + "\\" + strList[1].Remove(0, 1);
+                        string newstr1 = strList[0] + "--user-data-dir=\"" + thisDir + "\\" + strList[1].Remove(0, 1);
                         // Execute  
                         Process.Start(thisDir + @"\Chrome Canary x86\Chrome.exe", newstr1);
                     }
@@ -89,10 +89,10 @@ namespace Chrome_Canary_x86_Launcher
                     // Only when the string contains the word profile
                     if (str.Contains("--user-data-dir="))
                     {
-                        // Parse string in the two phrases implicit by the equal sign
-                        string[] strList = str.Split(new char[] { '=' }, 2);
+                        // Parse string in the two phrases around the user-data-dir option
+                        string[] strList = str.Split(new string[] { "--user-data-dir=" }, 2, StringSplitOptions.None);
                         // Build the first phrase as the block of string was (user-data-dir) 
-                        string newstr1 = strList[0] + "=\"" + thisDir + "\\" + strList[1].Remove(0, 1);
+                        string newstr1 = strList[0] + "--user-data-dir=\"" + thisDir + "\\" + strList[1].Remove(0, 1);
                         // Execute  
                         Process.Start(thisDir + @"\Chrome Canary x86\Chrome.exe", newstr1);
                     }

@@ -59,8 +59,8 @@ namespace Chrome_Canary_x86_Launcher.Tests
         [Fact]
         public void RelativeProfileBecomesAFolderBesideTheLauncher()
         {
-            Assert.Equal(new[] { "--user-data-dir=" + dir + "\\profile", "page.html" },
-                Output(Start(true, "--user-data-dir=\"profile\"", "page.html")));
+            Assert.Equal(new[] { "--lang=de", "--user-data-dir=" + dir + "\\profile", "page.html" },
+                Output(Start(true, "--lang=de --user-data-dir=\"profile\"", "page.html")));
         }
 
         [Fact]
@@ -92,9 +92,9 @@ namespace Chrome_Canary_x86_Launcher.Tests
         [Fact]
         public void FirstRunSetupCanKeepTheDefaultProfile()
         {
-            Process launcher = Start(true, null, "http://example.org/");
+            Process launcher = Start(true, null, "--lang=de", "--user-data-dir=mine", "http://example.org/");
             Answer("mousemove --window %1 20 48 click 1 key --window %1 Return");
-            Assert.Equal(new[] { "http://example.org/" }, Output(launcher));
+            Assert.Equal(new[] { "--lang=de", "--user-data-dir=" + dir + "\\mine", "http://example.org/" }, Output(launcher));
             Assert.Equal("", File.ReadAllText(ProfileTxt));
         }
     }
